@@ -1,5 +1,4 @@
 using PWUtil.WPF.Classes.General;
-using PWUtil.WPF.ViewModel.FileDialog;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,5 +1,4 @@
 using PWUtil.WPF.Classes.General;
-using PWUtil.WPF.ViewModel;
 using System;
 
 namespace PWUtil.WPF.Interfaces

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using PWID;
-using PWUtil.WPF.ViewModel;
 
 namespace PWUtil.WPF.Classes.General
 {

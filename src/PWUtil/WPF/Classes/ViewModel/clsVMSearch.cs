@@ -10,9 +10,9 @@ namespace PWUtil.WPF.Classes.ViewModel {
     private string m_SearchText = "";
 
     public clsVMSearch() : base() {
-      CommandResetAllFilters = new clsCommand(new Action(CommandResetAllFilters_Action));
-      CommandResetSearchText = new clsCommand(new Action(CommandResetSearchText_Action));
-      CommandSetSearchText = new clsCommand(new Action(CommandSetSearchText_Action));
+      CommandResetAllFilters = new clsCommand(new System.Action(CommandResetAllFilters_Action));
+      CommandResetSearchText = new clsCommand(new System.Action(CommandResetSearchText_Action));
+      CommandSetSearchText = new clsCommand(new System.Action(CommandSetSearchText_Action));
     }
 
     protected override bool Dispose(bool disposing) {
