@@ -365,8 +365,8 @@ namespace PWUtil.WPF.Classes.ViewModel {
       get {
         return m_ProjectNode;
       }
-      // Event handlers move from the old node to the new one, and the cached channel and icon are
-      // cleared so they are rebuilt from the new node.
+      // Event handlers move from the old node to the new one, and the cached channel, protocol and
+      // icon are cleared so they are rebuilt from the new node.
       protected set {
         if (m_ProjectNode != null) {
           m_ProjectNode.TagnameEvent -= m_ProjectNodeTagnameEventCallback;
@@ -386,6 +386,7 @@ namespace PWUtil.WPF.Classes.ViewModel {
         // -----
         m_ImageSource = null;
         m_Channel = null;
+        m_Protocol = null;
 
         // notify watchers
         // -----
@@ -394,7 +395,7 @@ namespace PWUtil.WPF.Classes.ViewModel {
         OnPropertyChanged("Channel");
         OnPropertyChanged("DeviceIcon");
         OnPropertyChanged("DTMName");
-        OnPropertyChanged("Id");
+        OnPropertyChanged("Systemtag");
         OnPropertyChanged("OnlineState");
         OnPropertyChanged("Protocol");
         OnPropertyChanged("Vendor");
