@@ -24,7 +24,7 @@ namespace PWUtil.WPF.Tests
 
             public bool IsResetAllButtonVisible => true;
             public string SearchText { get; set; } = "";
-            public event EventHandler SearchTextChanged;
+            public event EventHandler SearchTextChanged { add { } remove { } }
 
             public void ResetAllFilters()
             {
