@@ -20,7 +20,7 @@ namespace PWUtil.WPF.Example
         private void App_Startup(object sender, StartupEventArgs e)
         {
             Statics.SetRepresentationMode(enumRepresentation.Light);
-            new MainWindow().Show();
+            new wndMain().Show();
         }
     }
 
@@ -37,7 +37,7 @@ namespace PWUtil.WPF.Example
     /// <summary>
     /// A log list with the library's search control above it; the window is the list's ISearch.
     /// </summary>
-    public class MainWindow : Window, ISearch
+    public class wndMain : Window, ISearch
     {
         private ctrlSearch m_Search = new ctrlSearch();
         private DataGrid m_Grid = new DataGrid { IsReadOnly = true, AutoGenerateColumns = false };
@@ -50,7 +50,7 @@ namespace PWUtil.WPF.Example
         private ICollectionView m_View;
         private string m_SearchText = "";
 
-        public MainWindow()
+        public wndMain()
         {
             Title = "PWUtil.WPF example";
             Width = 640;
