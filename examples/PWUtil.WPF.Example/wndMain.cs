@@ -135,8 +135,8 @@ namespace PWUtil.WPF.Example
             string text = m_SearchText;
             if (wndGetSearchText.FactoryShowDialog(this, "Search the log for:", ref text))
             {
-                // Set through the control's view model, so the text box shows it and the search runs.
-                ((clsVMSearch)m_Search.DataContext).SearchText = text;
+                // SearchTextChanged hands the text to the search box, which runs the search.
+                SearchText = text;
             }
         }
     }

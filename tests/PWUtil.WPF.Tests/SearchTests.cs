@@ -24,7 +24,13 @@ namespace PWUtil.WPF.Tests
 
             public bool IsResetAllButtonVisible => true;
             public string SearchText { get; set; } = "";
-            public event EventHandler SearchTextChanged { add { } remove { } }
+            public event EventHandler SearchTextChanged;
+
+            public void SetOwnSearchText(string text)
+            {
+                SearchText = text;
+                SearchTextChanged?.Invoke(this, EventArgs.Empty);
+            }
 
             public void ResetAllFilters()
             {
@@ -78,6 +84,37 @@ namespace PWUtil.WPF.Tests
                 Assert.Equal("", vm.SearchText);
                 Assert.Equal(1, view.ResetCount);
                 Assert.Equal(new[] { "" }, view.ForegroundSearches);
+            }
+            finally
+            {
+                vm.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ViewsOwnSearchTextReachesTheBoxAndSearchesUntilUnhooked()
+        {
+            clsSearchView view = new clsSearchView();
+            clsVMSearch vm = new clsVMSearch();
+            List<string> changed = new List<string>();
+            vm.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            try
+            {
+                vm.SetSearchInterface(view);
+                view.SetOwnSearchText("pump");
+
+                Assert.Equal("pump", vm.SearchText);
+                Assert.Contains("SearchText", changed);
+                RunDispatcher(1200);
+                lock (view)
+                {
+                    Assert.Equal(new[] { "pump" }, view.BackgroundSearches);
+                }
+
+                vm.SetSearchInterface(null);
+                view.SetOwnSearchText("valve");
+
+                Assert.Equal("pump", vm.SearchText);
             }
             finally
             {

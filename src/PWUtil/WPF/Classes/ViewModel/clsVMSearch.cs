@@ -8,8 +8,10 @@ namespace PWUtil.WPF.Classes.ViewModel {
     private PWUtil.WPF.Interfaces.ISearch m_SearchInterface = null;
     private clsSearchHelper m_SearchHelper = null;
     private string m_SearchText = "";
+    private EventHandler m_SearchInterfaceSearchTextChangedCallback;
 
     public clsVMSearch() : base() {
+      m_SearchInterfaceSearchTextChangedCallback = new EventHandler(SearchInterface_SearchTextChanged);
       CommandResetAllFilters = new clsCommand(new System.Action(CommandResetAllFilters_Action));
       CommandResetSearchText = new clsCommand(new System.Action(CommandResetSearchText_Action));
       CommandSetSearchText = new clsCommand(new System.Action(CommandSetSearchText_Action));
@@ -39,6 +41,7 @@ namespace PWUtil.WPF.Classes.ViewModel {
 
       if (m_SearchInterface != null) {
         m_SearchInterface.SetSearchHelper(null);
+        m_SearchInterface.SearchTextChanged -= m_SearchInterfaceSearchTextChangedCallback;
         m_SearchInterface = null;
       }
 
@@ -48,6 +51,7 @@ namespace PWUtil.WPF.Classes.ViewModel {
         m_SearchHelper = new clsSearchHelper(searchinterface);
         m_SearchInterface = searchinterface;
         m_SearchInterface.SetSearchHelper(m_SearchHelper);
+        m_SearchInterface.SearchTextChanged += m_SearchInterfaceSearchTextChangedCallback;
       }
 
       // update ui
@@ -100,6 +104,10 @@ namespace PWUtil.WPF.Classes.ViewModel {
           }
         }
       }
+    }
+
+    private void SearchInterface_SearchTextChanged(object sender, EventArgs e) {
+      SearchText = m_SearchInterface.SearchText;
     }
 
     private void CommandResetAllFilters_Action() {
