@@ -123,6 +123,40 @@ namespace PWUtil.WPF.Tests
         }
 
         [Fact]
+        public void BackgroundSearchRunsOnAfterASearchThrowsAndDoesNotHoldTheProcess()
+        {
+            clsSearchView view = new clsSearchView();
+            clsVMSearch vm = new clsVMSearch();
+            bool threadisbackground = false;
+            view.OnSearch = h =>
+            {
+                threadisbackground = Thread.CurrentThread.IsBackground;
+                if (view.BackgroundSearches.Count == 1)
+                {
+                    throw new InvalidOperationException("search failed");
+                }
+            };
+            try
+            {
+                vm.SetSearchInterface(view);
+                vm.SearchText = "a";
+                RunDispatcher(1200);
+                vm.SearchText = "b";
+                RunDispatcher(1200);
+
+                lock (view)
+                {
+                    Assert.Equal(new[] { "a", "b" }, view.BackgroundSearches);
+                }
+                Assert.True(threadisbackground);
+            }
+            finally
+            {
+                vm.Dispose();
+            }
+        }
+
+        [Fact]
         public void ForegroundSearchCancelsTheRunningBackgroundSearch()
         {
             clsSearchView view = new clsSearchView();

@@ -24,6 +24,14 @@ namespace PWUtil.WPF.Controls {
 			base.OnPreviewMouseLeftButtonDown(e);
 		}
 
+		/// <summary>
+		/// Keyboard and access-key clicks come here. Only Click is raised, so the handler below
+		/// toggles the state and runs the command once, as for the mouse.
+		/// </summary>
+		protected override void OnClick() {
+			this.RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent, this));
+		}
+
 		private void QuaneVelGridCheckBox_Click(object sender, RoutedEventArgs e) {
 			// An indeterminate (null) state becomes checked; otherwise the state flips.
 			if (this.IsChecked.HasValue) {
@@ -31,8 +39,8 @@ namespace PWUtil.WPF.Controls {
 			} else {
 				this.IsChecked = true;
 			}
-			// The Click raised above does not go through OnClick, so the bound command is run
-			// here.
+			// Neither Click raised above goes through the base OnClick, so the bound command is
+			// run here.
 			if (this.Command != null && this.Command.CanExecute(this)) {
 				this.Command.Execute(this);
 			}

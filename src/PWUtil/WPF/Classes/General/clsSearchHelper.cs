@@ -70,6 +70,7 @@ namespace PWUtil.WPF.Classes.General
                 {
                     m_SearchThread = new Thread(new ParameterizedThreadStart(SearchThread_Callback));
                     m_SearchThread.Name = "QuaneVel Background Search";
+                    m_SearchThread.IsBackground = true;
                     m_SearchStartTimer = new DispatcherTimer();
                     m_SearchStartTimer.Tick += SearchTimerStart_Tick;
                     m_SearchStartTimer.Interval = TimeSpan.FromMilliseconds(400);
@@ -174,7 +175,11 @@ namespace PWUtil.WPF.Classes.General
 
                     if (!n)
                     {
-                        m_SearchObject.SearchItems(true, this);
+                        try
+                        {
+                            m_SearchObject.SearchItems(true, this);
+                        }
+                        catch (Exception) { }
 
                         lock (m_SearchLockObject)
                         {

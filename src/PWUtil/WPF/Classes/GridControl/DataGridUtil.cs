@@ -31,7 +31,7 @@ namespace PWUtil.WPF.Classes.GridControl
                     {
                         double y = row.TransformToVisual(grid).Transform(new Point(0, 0)).Y;
 
-                        if (y > 0)  // check row start at start in visual area
+                        if (y >= 0)  // check row start at start in visual area
                         {
                             if (y + row.ActualHeight >= grid.ActualHeight) // check row end isn't visible anymore
                             {

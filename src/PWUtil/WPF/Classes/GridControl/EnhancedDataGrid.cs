@@ -268,7 +268,8 @@ namespace PWUtil.WPF.Classes.GridControl
         public void ResetSort()
         {
             ICollectionView gs = CollectionViewSource.GetDefaultView(ItemsSource);
-            gs.SortDescriptions.Clear();
+            if (gs != null)
+                gs.SortDescriptions.Clear();
             foreach (var column in Columns)
             {
                 column.SortDirection = null;

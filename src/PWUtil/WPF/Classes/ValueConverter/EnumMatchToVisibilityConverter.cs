@@ -21,8 +21,8 @@ namespace PWUtil.WPF.Classes.ValueConverter {
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
     {
       object result = null;
-      // Only a true value maps back to the enum named by the parameter. False gives null.
-      if (value != null && parameter != null && (bool)value)
+      // Only Visible maps back to the enum named by the parameter. Anything else gives null.
+      if (value != null && parameter != null && (Visibility)value == Visibility.Visible)
         result = Enum.Parse(targetType, parameter.ToString());
       return result;
     }
