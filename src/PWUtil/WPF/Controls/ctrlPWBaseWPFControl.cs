@@ -155,13 +155,11 @@ namespace PWUtil.WPF.Controls {
 		}
 
 		IAsyncResult IQuaneVelControl.BeginInitialise(IQuaneVelWindow wnd, IQuaneVelDescriptor srcobj, QuaneVelEnumUserinterfaceType typ, string typinfo, AsyncCallback callback, object state) {
-			IAsyncResult retval = AsyncResultFactory.StartAction(new ActionParameterResult4<IQuaneVelWindow, IQuaneVelDescriptor, QuaneVelEnumUserinterfaceType, string>(new AsyncResult<bool>(callback , state ) , "" ,  wnd , srcobj , typ , typinfo) , ActionInitialize , SharedVariables.PWGuiThreadInvoker);
-			return retval;
+			return AsyncResultFactory.StartAction(new ActionParameterResult4<IQuaneVelWindow, IQuaneVelDescriptor, QuaneVelEnumUserinterfaceType, string>(new AsyncResult<bool>(callback , state ) , "" ,  wnd , srcobj , typ , typinfo) , ActionInitialize , SharedVariables.PWGuiThreadInvoker);
 		}
 
 		bool IQuaneVelControl.EndInitialise(IAsyncResult asyncResult) {
-			bool retval = AsyncResultFactory.EndActionBool(asyncResult);
-			return retval;
+			return AsyncResultFactory.EndActionBool(asyncResult);
 		}
 		
 		private void ActionShow(object state) {
@@ -190,8 +188,7 @@ namespace PWUtil.WPF.Controls {
 	
 
 		IAsyncResult IQuaneVelControl1.BeginShow(AsyncCallback callback, object state) {
-			IAsyncResult retval = AsyncResultFactory.StartAction(new ActionParameter(new AsyncResultNoResult( callback, state ) ,"" ), ActionShow, SharedVariables.PWGuiThreadInvoker);
-			return retval;
+			return AsyncResultFactory.StartAction(new ActionParameter(new AsyncResultNoResult( callback, state ) ,"" ), ActionShow, SharedVariables.PWGuiThreadInvoker);
 		}
 
 		void IQuaneVelControl1.EndShow(IAsyncResult asyncResult) {
@@ -229,13 +226,11 @@ namespace PWUtil.WPF.Controls {
 		}
 
 		IAsyncResult IQuaneVelControl.BeginSetLanguage(int languageid, AsyncCallback callback, object state) {
-			IAsyncResult retval = AsyncResultFactory.StartAction(new ActionParameterResult1<int>(new AsyncResult<bool>(callback, state), "", languageid), ActionSetLanguage, SharedVariables.PWGuiThreadInvoker);
-			return retval;
+			return AsyncResultFactory.StartAction(new ActionParameterResult1<int>(new AsyncResult<bool>(callback, state), "", languageid), ActionSetLanguage, SharedVariables.PWGuiThreadInvoker);
 		}
 
 		bool IQuaneVelControl.EndSetLanguage(IAsyncResult asyncResult) {
-			bool retval = AsyncResultFactory.EndActionBool(asyncResult);
-			return retval;
+			return AsyncResultFactory.EndActionBool(asyncResult);
 		}
 
 		private void ActionUnload(object state) {
@@ -264,13 +259,11 @@ namespace PWUtil.WPF.Controls {
 		}
 
 		IAsyncResult IQuaneVelControl.BeginUnload(AsyncCallback callback, object state) {
-			IAsyncResult retval = AsyncResultFactory.StartAction(new ActionParameter(new AsyncResult<bool>(callback, state), "" ), ActionUnload, SharedVariables.PWGuiThreadInvoker);
-			return retval;
+			return AsyncResultFactory.StartAction(new ActionParameter(new AsyncResult<bool>(callback, state), "" ), ActionUnload, SharedVariables.PWGuiThreadInvoker);
 		}
 
 		bool IQuaneVelControl.EndUnload(IAsyncResult asyncResult) {
-			bool retval = AsyncResultFactory.EndActionBool(asyncResult);
-			return retval;
+			return AsyncResultFactory.EndActionBool(asyncResult);
 		}
 
 		int IQuaneVelControl.Language {
@@ -308,9 +301,7 @@ namespace PWUtil.WPF.Controls {
 			
 			m_Wnd = null;
 
-			bool retval = base.Dispose(disposing);
-			
-			return retval;
+			return base.Dispose(disposing);
 		}
 
 		/// <summary>

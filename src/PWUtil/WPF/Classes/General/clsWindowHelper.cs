@@ -166,28 +166,28 @@ namespace PWUtil.WPF.Classes.General
                     {
                         if (width > SystemInformation.VirtualScreen.Width)
                         {
-                            width = (int)SystemInformation.VirtualScreen.Width;
+                            width = SystemInformation.VirtualScreen.Width;
                         }
                         if (height > SystemInformation.VirtualScreen.Height)
                         {
-                            height = (int)SystemInformation.VirtualScreen.Height;
+                            height = SystemInformation.VirtualScreen.Height;
                         }
                         if (left + width > SystemInformation.VirtualScreen.Width + SystemInformation.VirtualScreen.X)
                         {
-                            left = (int)(SystemInformation.VirtualScreen.Width + SystemInformation.VirtualScreen.X - width);
+                            left = SystemInformation.VirtualScreen.Width + SystemInformation.VirtualScreen.X - width;
                         }
                         else if (left < SystemInformation.VirtualScreen.X)
                         {
-                            left = (int)(SystemInformation.VirtualScreen.X);
+                            left = SystemInformation.VirtualScreen.X;
                         }
 
                         if (top + height > SystemInformation.VirtualScreen.Height + SystemInformation.VirtualScreen.Y)
                         {
-                            top = (int)(SystemInformation.VirtualScreen.Height + SystemInformation.VirtualScreen.Y - height);
+                            top = SystemInformation.VirtualScreen.Height + SystemInformation.VirtualScreen.Y - height;
                         }
                         else if (top < SystemInformation.VirtualScreen.Y)
                         {
-                            top = (int)(SystemInformation.VirtualScreen.Y);
+                            top = SystemInformation.VirtualScreen.Y;
                         }
 
                     }

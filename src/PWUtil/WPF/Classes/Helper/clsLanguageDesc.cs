@@ -1,7 +1,6 @@
 namespace PWUtil.WPF.Classes.Helper {
   using PWUtil.Language.Classes;
 
-  using PWUtil5 = PWUtil5;
   using PWUtil.WPF.Classes.General;
   using System.Windows;
   using System.Windows.Markup;

@@ -29,7 +29,7 @@ namespace PWUtil.WPF.Classes.Helper {
       // already has a tooltip.
       var texts = language.GetString(name, Name, DefaultLangEntry).Split('|');
       if (item.Content is string) {
-        ((ContentControl)Item).Content = texts[0];
+        item.Content = texts[0];
       }
 
       if (item.ToolTip != null && texts.Length > 1) {
