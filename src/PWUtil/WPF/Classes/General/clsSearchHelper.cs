@@ -159,7 +159,7 @@ namespace PWUtil.WPF.Classes.General
                     {
                         break;
                     }
-                    bool n = false;
+                    bool searchrunning = false;
                     lock (m_SearchLockObject)
                     {
                         // A wake while another search is running is dropped, not queued.
@@ -169,11 +169,11 @@ namespace PWUtil.WPF.Classes.General
                         }
                         else
                         {
-                            n = true;
+                            searchrunning = true;
                         }
                     }
 
-                    if (!n)
+                    if (!searchrunning)
                     {
                         try
                         {

@@ -351,7 +351,7 @@ namespace PWUtil.WPF.Classes.ViewModel {
     public QuaneVelEnumNodeOnlineState OnlineState {
       get {
         if (ProjectNode == null)
-          return 0;
+          return QuaneVelEnumNodeOnlineState.Offline;
 
         return ProjectNode.OnlineState;
       }
